@@ -1,0 +1,46 @@
+using ObriTra.DataBase.Document;
+using PmsSecondaryPackaging.SystemConfig.Model;
+
+namespace PmsSecondaryPackaging.SystemConfig.Service {
+    /// <summary>
+    /// Loads the three configuration files into shared static fields on construction; other code
+    /// reads the settings through these fields, so one instance must be created before they are
+    /// used.
+    /// </summary>
+    public class CConfigManager {
+        private readonly TextDocument textDocument = new TextDocument(LogNameModel.BaseDictionary, LogNameModel.PMSSettingLog);
+        public static DataBaseUrlConfig DataBaseUrlConfig = new DataBaseUrlConfig();
+        public static AGVSInterfaceUrlConfig InterfaceUrlConfig = new AGVSInterfaceUrlConfig();
+        public static SystemCoreConfig SystemCoreConfig = new SystemCoreConfig();
+
+        public CConfigManager() {
+            // Each load is independent: a failed file is only logged, and the remaining files
+            // still load.
+            InitDataBaseConfig();
+
+            InitInterfaceUrlConfig();
+
+            InitSystemConfig();
+        }
+
+        private void InitDataBaseConfig() {
+            // The static field is passed by ref, so a successful read can replace the default
+            // instance; on failure the field stays as initialized.
+            if (!XmlDocument.ReadFile("PMS\\Config", "DataBaseUrlConfig.xml", ref DataBaseUrlConfig)) {
+                textDocument.WriteFile("数据库配置文件加载失败！");
+            }
+        }
+
+        private void InitInterfaceUrlConfig() {
+            if (!XmlDocument.ReadFile("PMS\\Config", "AGVSInterfaceUrlConfig.xml", ref InterfaceUrlConfig)) {
+                textDocument.WriteFile("AGVS接口配置文件加载失败");
+            }
+        }
+
+        private void InitSystemConfig() {
+            if (!XmlDocument.ReadFile("PMS\\Config", "SystemCoreConfig.xml", ref SystemCoreConfig)) {
+                textDocument.WriteFile("系统配置文件加载失败");
+            }
+        }
+    }
+}
