@@ -6,7 +6,7 @@ using PmsSecondaryPackaging.Interface.Service;
 using PmsSecondaryPackaging.SystemConfig.Model;
 using PmsSecondaryPackaging.SystemConfig.Service;
 using PmsSecondaryPackaging.TaskManager.Manager;
-using PmsSecondaryPackaging.WareHouse.Business.WareHouseListenerBusiness;
+using static PmsSecondaryPackaging.WareHouse.Business.WareHouseListenerBusiness;
 using PmsSecondaryPackaging.WareHouse.Manager;
 using PmsSecondaryPackaging.WareHouse.Model;
 using System;

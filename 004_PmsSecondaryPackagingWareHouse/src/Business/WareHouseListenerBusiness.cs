@@ -140,9 +140,9 @@ namespace PmsSecondaryPackaging.WareHouse.Business
 
                         if (isBefore && isAfter)
                         {
-                            // BeginInvoke runs the callback asynchronously on the .NET Framework,
-                            // so polling does not wait for it.
-                            wareHouseStatusUpdateDeal?.BeginInvoke(wareHouseModelNew, wareHouseMonitorModel,null,null);
+                            // The callback runs on a task of its own, so polling does not wait
+                            // for it.
+                            Task.Factory.StartNew(() => wareHouseStatusUpdateDeal?.Invoke(wareHouseModelNew, wareHouseMonitorModel));
                         }
                         // Old state is advanced after each comparison, so one change fires once
                         // rather than on every poll.

@@ -1,13 +1,8 @@
 using System.Collections.Generic;
-using PmsSecondaryPackaging.Interface.Business.IInvokeActBasic;
 using PmsSecondaryPackaging.Interface.Model.TaskBook;
 using PmsSecondaryPackaging.Interface.Model.StepBook;
-using PmsSecondaryPackaging.Interface.Method.StepBook;
 using PmsSecondaryPackaging.Interface.Model.Carrier;
 using PmsSecondaryPackaging.TaskManager.TaskBookBehavior;
-using PmsSecondaryPackaging.Interface.Method.StepBookBasicInfo;
-using PmsSecondaryPackaging.Interface.Method.StepBookLog;
-using PmsSecondaryPackaging.TaskManager.Busniess;
 using PmsSecondaryPackaging.WareHouse.Service;
 namespace PmsSecondaryPackaging.WareHouse.TaskBookBehavior
 {

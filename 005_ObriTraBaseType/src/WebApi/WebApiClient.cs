@@ -30,7 +30,7 @@ namespace ObriTra.BaseType.WebApi
         /// Returns null on any failure, including a null Data; header values that HttpWebRequest
         /// reserves make Headers.Add throw before the try block.
         /// </summary>
-        public string SendData_Post(string URL, string Data, Dictionary<string, string> HeadValueDic)
+        public string SendData_Post(string URL, string Data, Dictionary<string, string> HeadValueDic = null)
         {
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(URL);
             request.ContentType = "application/json";

@@ -164,15 +164,15 @@ namespace PmsSecondaryPackaging.Electronic.Business
                             case MonitorTypeEnum.RisingEdge:
                                 if (!item.Value && Value)
                                 {
-                                    // BeginInvoke raises the handler asynchronously, so a slow
-                                    // handler does not hold up polling.
-                                    this.electronicStatusUpdateDeal.BeginInvoke(this, item, null, null);
+                                    // The handler runs on a task of its own, so a slow handler
+                                    // does not hold up polling.
+                                    Task.Factory.StartNew(() => this.electronicStatusUpdateDeal(this, item));
                                 }
                                 break;
                             case MonitorTypeEnum.FallingEdge:
                                 if (item.Value && !Value)
                                 {
-                                    this.electronicStatusUpdateDeal.BeginInvoke(this, item, null, null);
+                                    Task.Factory.StartNew(() => this.electronicStatusUpdateDeal(this, item));
                                 }
                                 break;
                             default:

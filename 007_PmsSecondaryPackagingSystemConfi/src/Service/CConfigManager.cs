@@ -24,21 +24,21 @@ namespace PmsSecondaryPackaging.SystemConfig.Service {
         }
 
         private void InitDataBaseConfig() {
-            // The static field is passed by ref, so a successful read can replace the default
-            // instance; on failure the field stays as initialized.
-            if (!XmlDocument.ReadFile("PMS\\Config", "DataBaseUrlConfig.xml", ref DataBaseUrlConfig)) {
+            // The static field is passed as out, so every read replaces it: with the file's values,
+            // with defaults when the file is missing (and then written), or null when it cannot be read.
+            if (!XmlDocument.ReadFile("PMS\\Config", "DataBaseUrlConfig.xml", out DataBaseUrlConfig)) {
                 textDocument.WriteFile("数据库配置文件加载失败！");
             }
         }
 
         private void InitInterfaceUrlConfig() {
-            if (!XmlDocument.ReadFile("PMS\\Config", "AGVSInterfaceUrlConfig.xml", ref InterfaceUrlConfig)) {
+            if (!XmlDocument.ReadFile("PMS\\Config", "AGVSInterfaceUrlConfig.xml", out InterfaceUrlConfig)) {
                 textDocument.WriteFile("AGVS接口配置文件加载失败");
             }
         }
 
         private void InitSystemConfig() {
-            if (!XmlDocument.ReadFile("PMS\\Config", "SystemCoreConfig.xml", ref SystemCoreConfig)) {
+            if (!XmlDocument.ReadFile("PMS\\Config", "SystemCoreConfig.xml", out SystemCoreConfig)) {
                 textDocument.WriteFile("系统配置文件加载失败");
             }
         }
