@@ -117,9 +117,9 @@ namespace ObriTra.DataBase.Document
         {
             try
             {
-                if (!Directory.Exists(FilePath))
+                if (!Directory.Exists(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, FilePath)))
                 {
-                    Directory.CreateDirectory(FilePath);
+                    Directory.CreateDirectory(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, FilePath));
                 }
                 using (TextWriter writer = new StreamWriter(GetFilePath()))
                 {
@@ -142,9 +142,9 @@ namespace ObriTra.DataBase.Document
         {
             try
             {
-                if (!Directory.Exists(FilePath))
+                if (!Directory.Exists(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, FilePath)))
                 {
-                    Directory.CreateDirectory(FilePath);
+                    Directory.CreateDirectory(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, FilePath));
                 }
                 using (TextWriter writer = new StreamWriter(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, FilePath, FileName)))
                 {

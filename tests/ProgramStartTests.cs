@@ -1,0 +1,42 @@
+using System;
+using System.IO;
+using PmsSecondaryPackaging.SystemConfig.Service;
+using Xunit;
+
+namespace PmsSecondaryPackaging.Tests
+{
+    /// <summary>
+    /// P1: the settings that EntranceProgram loads through CConfigManager and XmlDocument.
+    /// </summary>
+    public class ProgramStartTests
+    {
+        [Fact]
+        public void MissingConfigIsWrittenWithDefaultsAndLoggedAndPresentConfigIsRead()
+        {
+            TestEnvironment.Start();
+            string saved = TestEnvironment.ConfigFolder + ".saved";
+            Directory.Move(TestEnvironment.ConfigFolder, saved);
+            try
+            {
+                new CConfigManager();
+                Assert.True(File.Exists(Path.Combine(TestEnvironment.ConfigFolder, "SystemCoreConfig.xml")));
+                Assert.True(File.Exists(Path.Combine(TestEnvironment.ConfigFolder, "AGVSInterfaceUrlConfig.xml")));
+                Assert.False(CConfigManager.SystemCoreConfig.IsListenterWareHouse);
+                Assert.Null(CConfigManager.InterfaceUrlConfig.GetPmsBehaviorUrl);
+                string log = File.ReadAllText(Path.Combine("PMS\\Log", $"PmsSettingLog_{DateTime.Now:yyyy-MM-dd}.txt"));
+                Assert.Contains("数据库配置文件加载失败", log);
+                Assert.Contains("系统配置文件加载失败", log);
+            }
+            finally
+            {
+                Directory.Delete(TestEnvironment.ConfigFolder, true);
+                Directory.Move(saved, TestEnvironment.ConfigFolder);
+            }
+
+            new CConfigManager();
+            Assert.True(CConfigManager.SystemCoreConfig.IsListenterWareHouse);
+            Assert.Equal(TestEnvironment.ConnectionString, CConfigManager.DataBaseUrlConfig.PMSDataBaseUrl);
+            Assert.EndsWith("api/GetPmsBehavior", CConfigManager.InterfaceUrlConfig.GetPmsBehaviorUrl);
+        }
+    }
+}
