@@ -23,7 +23,7 @@ namespace PmsSecondaryPackaging.Interface.Model.StepBook
         /// <summary>
         /// AGV行为
         /// </summary>
-        public int AgvBehavior { private get; set; }
+        public int AgvBehavior { get; private set; }
 
         /// <summary>
         /// 行为1参数
@@ -62,8 +62,7 @@ namespace PmsSecondaryPackaging.Interface.Model.StepBook
             this.TaskID = TaskID;
             this.Station = Station;
             this.IsAgvBehavior = IsAgvBehavior;
-            // AgvBehavior has a private getter, so JSON serialization drops it and only Param1 to
-            // Param3 reach the wire.
+            // AgvBehavior, like Param1 to Param3, can only be set here and goes out on the wire.
             this.AgvBehavior = AgvBehavior;
             // Param1 to Param3 have private setters and can only be set here; a PMS-behavior step
             // leaves them at 0.

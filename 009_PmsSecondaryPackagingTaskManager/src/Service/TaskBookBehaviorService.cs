@@ -81,14 +81,14 @@ namespace PmsSecondaryPackaging.TaskManager.Service
             }
             if (TaskBookEventDic.Count == 0)
             {
-                // With no behaviours registered, or for an unregistered code below, this returns
-                // true, so the caller ends the task and skips the normal run.
-                return true;
+                // With no behaviours registered, or for an unregistered code below, the task is not
+                // ended, so the code runs on and is reported done.
+                return false;
             }
             BaseTaskBookBehavior baseStepBookBehavior = TaskBookEventDic.FirstOrDefault(t => t.Key == CustomBehaviorCode).Value;
             if (baseStepBookBehavior == null)
             {
-                return true;
+                return false;
             }
             return baseStepBookBehavior.TaskBookTermination(taskDetailInfo, taskStepInfoList,carrierInfo);
         }
