@@ -39,7 +39,7 @@ namespace PmsSecondaryPackaging.Tests
             TestEnvironment.Start();
         }
 
-        private static void Seed(int agv, bool online, string task, int code, string location = "", int currentStep = 2, int stepOfCode = 2)
+        internal static void Seed(int agv, bool online, string task, int code, string location = "", int currentStep = 2, int stepOfCode = 2)
         {
             lock (State)
             {
@@ -50,7 +50,7 @@ namespace PmsSecondaryPackaging.Tests
             }
         }
 
-        private static bool Pending(int agv)
+        internal static bool Pending(int agv)
         {
             lock (State)
             {
@@ -58,7 +58,7 @@ namespace PmsSecondaryPackaging.Tests
             }
         }
 
-        private static void Drop(int agv)
+        internal static void Drop(int agv)
         {
             lock (State)
             {
