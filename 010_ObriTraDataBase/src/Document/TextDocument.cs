@@ -143,9 +143,9 @@ namespace ObriTra.DataBase.Document
         /// <returns></returns>
         public bool DeleteFile()
         {
-            if (Directory.Exists(FileName))
+            if (File.Exists(GetFilePath()))
             {
-                File.Delete(FileName);
+                File.Delete(GetFilePath());
                 return true;
             }
 
@@ -159,9 +159,9 @@ namespace ObriTra.DataBase.Document
         /// <returns></returns>
         public bool MoveFile(string NewFilePath)
         {
-            if (Directory.Exists(FileName))
+            if (File.Exists(GetFilePath()))
             {
-                File.Move(FileName,NewFilePath);
+                File.Move(GetFilePath(),NewFilePath);
                 return true;
             }
 
