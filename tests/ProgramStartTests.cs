@@ -16,6 +16,9 @@ namespace PmsSecondaryPackaging.Tests
             TestEnvironment.Start();
             string saved = TestEnvironment.ConfigFolder + ".saved";
             Directory.Move(TestEnvironment.ConfigFolder, saved);
+            // Started from another folder: the config stays beside the program, the log goes here.
+            string startFolder = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = Directory.CreateTempSubdirectory().FullName;
             try
             {
                 new CConfigManager();
@@ -29,6 +32,7 @@ namespace PmsSecondaryPackaging.Tests
             }
             finally
             {
+                Environment.CurrentDirectory = startFolder;
                 Directory.Delete(TestEnvironment.ConfigFolder, true);
                 Directory.Move(saved, TestEnvironment.ConfigFolder);
             }
