@@ -15,6 +15,10 @@ namespace PmsSecondaryPackaging.Tests
         {
             TestEnvironment.Start();
             string saved = TestEnvironment.ConfigFolder + ".saved";
+            if (Directory.Exists(saved))
+            {
+                Directory.Delete(saved, true);
+            }
             Directory.Move(TestEnvironment.ConfigFolder, saved);
             // Started from another folder: the config stays beside the program, the log goes here.
             string startFolder = Environment.CurrentDirectory;
@@ -33,7 +37,10 @@ namespace PmsSecondaryPackaging.Tests
             finally
             {
                 Environment.CurrentDirectory = startFolder;
-                Directory.Delete(TestEnvironment.ConfigFolder, true);
+                if (Directory.Exists(TestEnvironment.ConfigFolder))
+                {
+                    Directory.Delete(TestEnvironment.ConfigFolder, true);
+                }
                 Directory.Move(saved, TestEnvironment.ConfigFolder);
             }
 

@@ -38,11 +38,6 @@ namespace Agvs
             Task.Run(Serve);
         }
 
-        public void Stop()
-        {
-            listener.Stop();
-        }
-
         private async Task Serve()
         {
             while (listener.IsListening)

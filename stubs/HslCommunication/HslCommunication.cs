@@ -173,14 +173,11 @@ namespace HslCommunication.Profinet.Siemens
 
     public class SiemensS7Net : Core.Net.NetworkDeviceBase
     {
-        public SiemensPLCS PlcType { get; }
-
         /// <summary>
         /// S7 talks on port 102 unless the caller sets Port.
         /// </summary>
         public SiemensS7Net(SiemensPLCS plcType, string ipAddress) : base(ipAddress, 102)
         {
-            PlcType = plcType;
         }
     }
 }

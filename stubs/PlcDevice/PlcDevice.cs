@@ -24,11 +24,6 @@ namespace PlcDevice
             Task.Run(AcceptLoop);
         }
 
-        public void Stop()
-        {
-            listener.Stop();
-        }
-
         private async Task AcceptLoop()
         {
             while (true)
