@@ -75,6 +75,9 @@ namespace PmsSecondaryPackaging.Tests
                 {
                     return Program;
                 }
+                // The program runs each endless loop on a pool thread and the stand-ins here share
+                // the pool; grown a thread at a time, it would start the later loops seconds late.
+                ThreadPool.SetMinThreads(64, 64);
                 string prefix = $"http://127.0.0.1:{FreePort()}/";
                 Agvs = new AgvsServer(prefix, new JObject());
                 Plc = new PlcDevice.PlcDevice("127.0.0.1", 0);
