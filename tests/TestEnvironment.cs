@@ -84,8 +84,8 @@ namespace PmsSecondaryPackaging.Tests
                 WriteConfig(prefix);
                 Execute("delete from PMS_Sys_TaskBook", "delete from PMS_Sys_WareHouse", "delete from PMS_Sys_WareHouseMonitor", "delete from PMS_Sys_WareHouseRelation",
                     "delete from PMS_Sys_ElectronicBase", "delete from PMS_Sys_ElectronicAddress", "delete from PMS_Sys_ElectronicBehavior", "delete from PMS_Sys_ElectronicMonitor",
-                    "insert into PMS_Sys_WareHouseMonitor (ID, MonitorType, BeforeMonitor, AfterMonitor, MonitorCondition) values ('M1', '1', 'a.Status == 2', 'b.Status == 1', 'where Area = ''MON''')",
-                    "insert into PMS_Sys_WareHouse (WareHouseCode, LocationCode, Area, Status, RowIndex, ColumnIndex) values ('PM1', 'MON-01', 'MON', 2, 1, 1)",
+                    "insert into PMS_Sys_WareHouseMonitor (ID, MonitorType, BeforeMonitor, AfterMonitor, MonitorCondition) values ('M1', '1', 'a.Status == 2', 'b.Status == 1', 'where Area = ''MON'''), ('M2', '1', 'a.Status == 1', 'b.Status == 3', 'where Area = ''MOS''')",
+                    "insert into PMS_Sys_WareHouse (WareHouseCode, LocationCode, Area, Status, RowIndex, ColumnIndex) values ('PM1', 'MON-01', 'MON', 2, 1, 1), ('PM2', 'MOS-01', 'MOS', 1, 1, 1)",
                     // One PLC per protocol type, all on the stand-in PLC.
                     $"insert into PMS_Sys_ElectronicBase (ID, PLCName, IpAddress, Port, ProtocolType) values (1, 'PLC1', '127.0.0.1', {Plc.Port}, 1), (2, 'PLC2', '127.0.0.1', {Plc.Port}, 2), " +
                     $"(3, 'PLC3', '127.0.0.1', {Plc.Port}, 3), (4, 'PLC4', '127.0.0.1', {Plc.Port}, 4), (5, 'PLC5', '127.0.0.1', {Plc.Port}, 5)",

@@ -19,22 +19,28 @@ namespace PmsSecondaryPackaging.Tests
         public void MonitorCallsTheHandlerWhenBothExpressionsHold()
         {
             var calls = TestEnvironment.Program.WareHouseCalls;
-            // The monitor row watches Area MON for a change from Status 2 to Status 1.
-            TestEnvironment.Execute("update PMS_Sys_WareHouse set Status = 2 where LocationCode = 'MON-01'");
+            // M1 watches Area MON for a change from Status 2 to 1, M2 watches Area MOS for 1 to 3;
+            // each row polls in a loop of its own.
+            SetStatus(2, 1);
             Thread.Sleep(2500);
             int before = calls.Count;
 
-            TestEnvironment.Execute("update PMS_Sys_WareHouse set Status = 1 where LocationCode = 'MON-01'");
-            Assert.True(TestEnvironment.WaitFor(() => calls.Count == before + 1));
-            var (location, monitor) = calls.Last();
-            Assert.Equal(("MON-01", 1, "M1"), (location.LocationCode, location.Status, monitor.ID));
+            SetStatus(1, 3);
+            Assert.True(TestEnvironment.WaitFor(() => calls.Count >= before + 2));
+            Assert.Equal(new[] { ("M1", "MON-01", 1), ("M2", "MOS-01", 3) },
+                calls.Skip(before).Select(t => (t.Item2.ID, t.Item1.LocationCode, t.Item1.Status)).OrderBy(t => t.ID));
 
-            // 1 to 3 and 3 to 2 match neither pair of expressions.
-            TestEnvironment.Execute("update PMS_Sys_WareHouse set Status = 3 where LocationCode = 'MON-01'");
+            // 1 to 3 and 3 to 2 on MON, 3 to 2 and 2 to 1 on MOS match neither pair of expressions.
+            SetStatus(3, 2);
             Thread.Sleep(2500);
-            TestEnvironment.Execute("update PMS_Sys_WareHouse set Status = 2 where LocationCode = 'MON-01'");
+            SetStatus(2, 1);
             Thread.Sleep(2500);
-            Assert.Equal(before + 1, calls.Count);
+            Assert.Equal(before + 2, calls.Count);
+        }
+
+        private static void SetStatus(int mon, int mos)
+        {
+            TestEnvironment.Execute($"update PMS_Sys_WareHouse set Status = {mon} where LocationCode = 'MON-01'", $"update PMS_Sys_WareHouse set Status = {mos} where LocationCode = 'MOS-01'");
         }
 
         [Fact]
@@ -72,7 +78,7 @@ namespace PmsSecondaryPackaging.Tests
             Assert.Equal("B-01", relations.SearchWareHouseRelationByCondition("where ID = 2").Single().Relation1);
             Assert.Null(relations.SearchWareHouseRelationByCondition("where ID = 3"));
 
-            var monitor = WareHouseMonitorService.Instance.SearchWareHouseMonitor().Single();
+            var monitor = WareHouseMonitorService.Instance.SearchWareHouseMonitor().Single(t => t.ID == "M1");
             Assert.Equal(("a.Status == 2", "b.Status == 1", "where Area = 'MON'"), (monitor.BeforeMonitor, monitor.AfterMonitor, monitor.MonitorCondition));
             Assert.Null(WareHouseMonitorService.Instance.SearchWareHouseMonitor("where ID = 'none'"));
         }

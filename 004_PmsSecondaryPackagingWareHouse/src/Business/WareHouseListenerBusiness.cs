@@ -33,8 +33,7 @@ namespace PmsSecondaryPackaging.WareHouse.Business
         private WareHouseStatusUpdateDeal wareHouseStatusUpdateDeal { get; set; }
 
         /// <summary>
-        /// One connection is shared by all polling tasks with no lock, so their queries can run at
-        /// the same time on it.
+        /// One connection is shared by all polling tasks, which take turns on it under a lock.
         /// </summary>
         private SQLServerExtension sqlServerExtension { get; set; } = new SQLServerExtension(CConfigManager.DataBaseUrlConfig.PMSDataBaseUrl);
 
@@ -83,10 +82,14 @@ namespace PmsSecondaryPackaging.WareHouse.Business
             {
                 try
                 {
-                    //检测仓库信息
-                    DataTable dataTable = sqlServerExtension.QueryTable("PMS_Sys_WareHouse", wareHouseMonitorModel.MonitorCondition);
-                    // The connection is closed after every poll, so each cycle reopens it.
-                    sqlServerExtension.Disconnect();
+                    DataTable dataTable;
+                    lock (sqlServerExtension)
+                    {
+                        //检测仓库信息
+                        dataTable = sqlServerExtension.QueryTable("PMS_Sys_WareHouse", wareHouseMonitorModel.MonitorCondition);
+                        // The connection is closed after every poll, so each cycle reopens it.
+                        sqlServerExtension.Disconnect();
+                    }
                     // An empty result skips the cycle, yet the finally block still sleeps one
                     // second.
                     if (dataTable == null || dataTable.Rows.Count == 0)
