@@ -38,6 +38,11 @@ namespace PmsSecondaryPackaging.Tests
             Assert.Null(sql.QueryTable("L10_Missing"));
             Assert.Equal(-1, sql.ExecuteProcedure("L10_Add", new MySqlParameter[0]));
             sql.Disconnect();
+
+            // With the database unreachable the commands answer false and -1 as well.
+            SQLServerExtension unreachable = new SQLServerExtension("Data Source=127.0.0.1;Port=1;User ID=pms;Password=pms");
+            Assert.False(unreachable.AddRecord("L10_Item", "'A', 1"));
+            Assert.Equal(-1, unreachable.ExecuteProcedure("L10_Add", new[] { new MySqlParameter("p_Code", "B") }));
         }
 
         [Fact]

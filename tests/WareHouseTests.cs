@@ -48,21 +48,23 @@ namespace PmsSecondaryPackaging.Tests
         {
             TestEnvironment.Execute("delete from PMS_Sys_WareHouse where Area = 'L5'",
                 "insert into PMS_Sys_WareHouse (WareHouseCode, LocationCode, Area, Status, RowIndex, ColumnIndex, Attribute1) values " +
-                "('PAL''1', 'L5-01', 'L5', 2, 1, 1, 'x'), ('PAL''1', 'L5-02', 'L5', 2, 1, 2, 'y'), ('PAL2', 'L5''03', 'L5', 2, 2, 1, 'z')");
+                "('PAL''1', 'L5-01', 'L5', 2, 1, 1, 'x'), ('PAL''1', 'L5-02', 'L5', 2, 1, 2, 'y'), ('PAL2', 'L5''03', 'L5', 2, 2, 1, 'z'), ('PAL2', 'L5\\\\04', 'L5', 2, 2, 2, 'w')");
             WareHouseRecordService service = WareHouseRecordService.Instance;
 
             Assert.Equal((2, 2, "z"), (service.SearchWareHouse("L5'03").RowIndex, service.SearchWareHouse("L5'03").Status, service.SearchWareHouse("L5'03").Attribute1));
             Assert.Null(service.SearchWareHouse("L5-99"));
             Assert.Equal(new[] { "L5-01", "L5-02" }, service.SearchWareHouse("PAL'1", "L5").Select(t => t.LocationCode).OrderBy(t => t));
             Assert.Null(service.SearchWareHouse("PAL'1", "OTHER"));
-            Assert.Equal(3, service.SearchWareHouseByCondition("where Area = 'L5'").Count);
+            Assert.Equal(4, service.SearchWareHouseByCondition("where Area = 'L5'").Count);
             Assert.Null(service.SearchWareHouseByCondition("where Area = 'NONE'"));
 
             service.SetWareHouseFull("L5-01");
             service.SetWareHouseLock("L5-02");
             service.SetWareHouseEmpty("L5'03");
             service.SetWareHouseFull("L5-99");
-            Assert.Equal(new[] { 1, 3, 2 }, service.SearchWareHouseByCondition("where Area = 'L5' order by RowIndex, ColumnIndex").Select(t => t.Status));
+            // A backslash in a code is plain text to the database, not the start of an escape.
+            service.SetWareHouseFull(@"L5\04");
+            Assert.Equal(new[] { 1, 3, 2, 1 }, service.SearchWareHouseByCondition("where Area = 'L5' order by RowIndex, ColumnIndex").Select(t => t.Status));
         }
 
         [Fact]

@@ -9,7 +9,7 @@ using NPOI.SS.UserModel;
 
 namespace System.Data.OleDb
 {
-    public class OleDbConnection
+    public class OleDbConnection : IDisposable
     {
         private readonly string fileName;
         private IWorkbook workbook;
@@ -72,6 +72,8 @@ namespace System.Data.OleDb
             Database?.Dispose();
             Database = null;
         }
+
+        public void Dispose() => Close();
 
         /// <summary>
         /// Writes every table back over its sheet's rows below the header and saves the workbook.

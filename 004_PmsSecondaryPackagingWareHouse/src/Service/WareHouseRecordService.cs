@@ -4,6 +4,7 @@ using System.Linq;
 using PmsSecondaryPackaging.WareHouse.Model;
 using ObriTra.DataBase.SQLServer;
 using System.Data;
+using System.Data.SqlClient;
 using PmsSecondaryPackaging.SystemConfig;
 using PmsSecondaryPackaging.SystemConfig.Service;
 using PmsSecondaryPackaging.SystemConfig.Model;
@@ -41,9 +42,8 @@ namespace PmsSecondaryPackaging.WareHouse.Service
         {
             lock (sqlServerExtension)
             {
-                // Quotes are doubled before the value goes into the literal; O'Neil becomes
-                // O''Neil. A null code gives an empty literal.
-                DataTable dataTable = sqlServerExtension.QueryTable("PMS_Sys_WareHouse", "where LocationCode = '" + LocationCode?.Replace("'", "''") + "'");
+                // The code goes to the database as a parameter. A null code matches no row.
+                DataTable dataTable = sqlServerExtension.QueryTable("PMS_Sys_WareHouse", "where LocationCode = @LocationCode", new SqlParameter("@LocationCode", LocationCode));
                 sqlServerExtension.Disconnect();
                 if (dataTable == null || dataTable.Rows.Count == 0)
                     return null;
@@ -60,9 +60,9 @@ namespace PmsSecondaryPackaging.WareHouse.Service
         {
             lock (sqlServerExtension)
             {
-                // Both values are escaped; matching rows are returned as a list, or null when none
+                // Both values are parameters; matching rows are returned as a list, or null when none
                 // match.
-                DataTable dataTable = sqlServerExtension.QueryTable("PMS_Sys_WareHouse", "where WareHouseCode = '" + WareHouseCode?.Replace("'", "''") + "' and Area = '" + Area?.Replace("'", "''") + "'");
+                DataTable dataTable = sqlServerExtension.QueryTable("PMS_Sys_WareHouse", "where WareHouseCode = @WareHouseCode and Area = @Area", new SqlParameter("@WareHouseCode", WareHouseCode), new SqlParameter("@Area", Area));
                 sqlServerExtension.Disconnect();
                 if (dataTable == null || dataTable.Rows.Count == 0)
                     return null;
@@ -97,7 +97,7 @@ namespace PmsSecondaryPackaging.WareHouse.Service
             {
                 // Status 1 means full, matching the summary; an unknown code updates zero rows and
                 // raises no error.
-                sqlServerExtension.UpdateRecord("PMS_Sys_WareHouse", "Status = 1", "where LocationCode = '" + LocationCode?.Replace("'", "''") + "'");
+                sqlServerExtension.UpdateRecord("PMS_Sys_WareHouse", "Status = 1", "where LocationCode = @LocationCode", new SqlParameter("@LocationCode", LocationCode));
                 sqlServerExtension.Disconnect();
             }
         }
@@ -111,7 +111,7 @@ namespace PmsSecondaryPackaging.WareHouse.Service
             lock (sqlServerExtension)
             {
                 // Status 2 means empty.
-                sqlServerExtension.UpdateRecord("PMS_Sys_WareHouse", "Status = 2", "where LocationCode = '" + LocationCode?.Replace("'", "''") + "'");
+                sqlServerExtension.UpdateRecord("PMS_Sys_WareHouse", "Status = 2", "where LocationCode = @LocationCode", new SqlParameter("@LocationCode", LocationCode));
                 sqlServerExtension.Disconnect();
             }
         }
@@ -125,7 +125,7 @@ namespace PmsSecondaryPackaging.WareHouse.Service
             lock (sqlServerExtension)
             {
                 // Status 3 means locked against both inbound and outbound moves.
-                sqlServerExtension.UpdateRecord("PMS_Sys_WareHouse", "Status = 3", "where LocationCode = '" + LocationCode?.Replace("'", "''") + "'");
+                sqlServerExtension.UpdateRecord("PMS_Sys_WareHouse", "Status = 3", "where LocationCode = @LocationCode", new SqlParameter("@LocationCode", LocationCode));
                 sqlServerExtension.Disconnect();
             }
         }

@@ -4,6 +4,7 @@ using System.Linq;
 using PmsSecondaryPackaging.WareHouse.Model;
 using ObriTra.DataBase.SQLServer;
 using System.Data;
+using System.Data.SqlClient;
 using PmsSecondaryPackaging.SystemConfig;
 using PmsSecondaryPackaging.SystemConfig.Service;
 
@@ -55,8 +56,8 @@ namespace PmsSecondaryPackaging.WareHouse.Service
         {
             lock (sqlServerExtension)
             {
-                // Quotes in the name are doubled before it is embedded in the literal.
-                DataTable dataTable = sqlServerExtension.QueryTable("PMS_Sys_WareHouseRelation", "where WareHouseName = '" + WareHouseName?.Replace("'", "''") + "'");
+                // The name goes to the database as a parameter.
+                DataTable dataTable = sqlServerExtension.QueryTable("PMS_Sys_WareHouseRelation", "where WareHouseName = @WareHouseName", new SqlParameter("@WareHouseName", WareHouseName));
                 if (dataTable == null || dataTable.Rows.Count == 0)
                     return null;
                 sqlServerExtension.Disconnect();

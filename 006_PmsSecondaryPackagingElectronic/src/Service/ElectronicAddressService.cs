@@ -1,4 +1,5 @@
 using System;
+using System.Data.SqlClient;
 using ObriTra.DataBase.SQLServer;
 using PmsSecondaryPackaging.Electronic.Model;
 
@@ -30,9 +31,8 @@ namespace PmsSecondaryPackaging.Electronic.Service
             // followed by Disconnect.
             lock (sqlServerExtension)
             {
-                // Single quotes are doubled so the name stays inside the SQL literal. A null name
-                // becomes an empty literal.
-                var dataTable = sqlServerExtension.QueryTable("PMS_Sys_ElectronicAddress", $"where WorkStationName = '{ WorkStationName?.Replace("'", "''") }'");
+                // The name goes to the database as a parameter. A null name matches no row.
+                var dataTable = sqlServerExtension.QueryTable("PMS_Sys_ElectronicAddress", "where WorkStationName = @WorkStationName", new SqlParameter("@WorkStationName", WorkStationName));
                 sqlServerExtension.Disconnect();
                 if (dataTable == null || dataTable.Rows.Count == 0)
                 {

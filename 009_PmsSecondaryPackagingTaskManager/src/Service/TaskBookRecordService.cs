@@ -1,6 +1,7 @@
 using PmsSecondaryPackaging.SystemConfig.Service;
 using PmsSecondaryPackaging.TaskManager.Model;
 using System.Data;
+using System.Data.SqlClient;
 
 namespace PmsSecondaryPackaging.TaskManager.Service
 {
@@ -17,14 +18,14 @@ namespace PmsSecondaryPackaging.TaskManager.Service
         /// <returns></returns>
         public bool SearchTaskBookIsFinish(string TaskID, int StepId, int Carrier, int PmsBehavior)
         {
-            // Single quotes in the task id are doubled so the id stays inside its SQL literal; the
-            // integer fields are formatted straight into the filter.
-            DataTable dataTable = sqlServerExtension.QueryTable("PMS_Sys_TaskBook", $"where TaskID = '{TaskID?.Replace("'", "''")}' and StepId = {StepId} and Carrier = {Carrier} and PmsBehavior = {PmsBehavior}");
+            // The task id goes to the database as a parameter; the integer fields are formatted
+            // straight into the filter.
+            DataTable dataTable = sqlServerExtension.QueryTable("PMS_Sys_TaskBook", $"where TaskID = @TaskID and StepId = {StepId} and Carrier = {Carrier} and PmsBehavior = {PmsBehavior}", new SqlParameter("@TaskID", TaskID));
             if (dataTable == null || dataTable.Rows.Count == 0)
             {
                 // The first lookup inserts a row with IsFinished 0 and the current local time as
                 // start time, so it can be found on later checks.
-                sqlServerExtension.AddRecord("PMS_Sys_TaskBook", $"'{TaskID?.Replace("'", "''")}',{StepId},{Carrier},{PmsBehavior},{0},'{System.DateTime.Now.ToString()}','0'");
+                sqlServerExtension.AddRecord("PMS_Sys_TaskBook", $"@TaskID,{StepId},{Carrier},{PmsBehavior},{0},'{System.DateTime.Now.ToString()}','0'", new SqlParameter("@TaskID", TaskID));
                 sqlServerExtension.Disconnect();
                 return false;
             }
@@ -41,7 +42,7 @@ namespace PmsSecondaryPackaging.TaskManager.Service
         {
             // Marks every row matching the task, step, carrier and behaviour key as finished and
             // stamps the local end time.
-            sqlServerExtension.UpdateRecord("PMS_Sys_TaskBook", $"IsFinished = 1,EndTime = '{System.DateTime.Now.ToString()}'", $"where TaskID = '{TaskID?.Replace("'", "''")}' and StepID = {StepID} and Carrier = {Carrier} and PmsBehavior = {PmsBehavior}");
+            sqlServerExtension.UpdateRecord("PMS_Sys_TaskBook", $"IsFinished = 1,EndTime = '{System.DateTime.Now.ToString()}'", $"where TaskID = @TaskID and StepID = {StepID} and Carrier = {Carrier} and PmsBehavior = {PmsBehavior}", new SqlParameter("@TaskID", TaskID));
             sqlServerExtension.Disconnect();
         }
 
@@ -50,7 +51,7 @@ namespace PmsSecondaryPackaging.TaskManager.Service
         /// </summary>
         public void DeleteTaskBook(string TaskID)
         {
-            sqlServerExtension.DeleteRecord("PMS_Sys_TaskBook", "where TaskID = '" + TaskID?.Replace("'", "''") + "'");
+            sqlServerExtension.DeleteRecord("PMS_Sys_TaskBook", "where TaskID = @TaskID", new SqlParameter("@TaskID", TaskID));
             sqlServerExtension.Disconnect();
         }
         /// <summary>

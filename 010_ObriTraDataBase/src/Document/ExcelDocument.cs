@@ -62,7 +62,7 @@ namespace ObriTra.DataBase.Document
         /// <returns></returns>
         public DataTable ReadFile(string sql)
         {
-            OleDbConnection conn = new OleDbConnection(Path);
+            using OleDbConnection conn = new OleDbConnection(Path);
             conn.Open();
             OleDbDataAdapter dataAdapter = new OleDbDataAdapter(sql, conn);
             DataSet dataSet = new DataSet();
@@ -86,7 +86,7 @@ namespace ObriTra.DataBase.Document
         {
             try
             {
-                OleDbConnection conn = new OleDbConnection(Path);
+                using OleDbConnection conn = new OleDbConnection(Path);
                 conn.Open();
                 OleDbCommand dataAdapter = new OleDbCommand(sql, conn);
                 int rows = dataAdapter.ExecuteNonQuery();

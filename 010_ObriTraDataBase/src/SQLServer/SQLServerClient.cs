@@ -90,14 +90,14 @@ namespace ObriTra.DataBase.SQLServer
         /// 带参数批处理事务执行没有返回值的sql语句
         /// </summary>
         /// <param name="sql">可以是增加、删除、修改等语句</param>
-        public bool ExecuteCommand(string sql)
+        public bool ExecuteCommand(string sql, params SqlParameter[] sqlParameters)
         {
             lock (LockObj)
             {
                 //判断是否断开连接，再自身重新连接
-                if (sqlConnection.State == ConnectionState.Closed)
+                if (sqlConnection.State == ConnectionState.Closed && !this.Connect())
                 {
-                    this.Connect();
+                    return false;
                 }
 
                 //创建数据库事务
@@ -106,6 +106,7 @@ namespace ObriTra.DataBase.SQLServer
                     try
                     {
                         SqlCommand command = new SqlCommand(sql, sqlConnection, transaction);
+                        command.Parameters.AddRange(sqlParameters);
                         //获取影响行数
                         int rows = command.ExecuteNonQuery();
                         transaction.Commit();
@@ -123,7 +124,7 @@ namespace ObriTra.DataBase.SQLServer
         /// 执行带参数查询命令，返回查询信息表
         /// </summary>
         /// <param name="sql">可以是查询等语句</param>
-        public DataSet QueryCommand(string sql)
+        public DataSet QueryCommand(string sql, params SqlParameter[] sqlParameters)
         {
             lock (LockObj)
             {
@@ -136,6 +137,7 @@ namespace ObriTra.DataBase.SQLServer
                 try
                 {
                     SqlDataAdapter dataAdapter = new SqlDataAdapter(sql, sqlConnection);
+                    dataAdapter.SelectCommand.Parameters.AddRange(sqlParameters);
                     DataSet dataSet = new DataSet();
                     dataAdapter.Fill(dataSet);
                     return dataSet;
@@ -181,9 +183,9 @@ namespace ObriTra.DataBase.SQLServer
             lock (LockObj)
             {
                 //判断是否断开连接，再自身重新连接
-                if (sqlConnection.State == ConnectionState.Closed)
+                if (sqlConnection.State == ConnectionState.Closed && !this.Connect())
                 {
-                    this.Connect();
+                    return -1;
                 }
 
                 //创建数据库事务

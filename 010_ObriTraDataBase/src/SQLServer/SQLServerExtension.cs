@@ -42,11 +42,11 @@ namespace ObriTra.DataBase.SQLServer
         /// <param name="TableName">表名</param>
         /// <param name="Condition">选择条件</param>
         /// <returns></returns>
-        public DataTable QueryTable(string TableName, string Condition = "")
+        public DataTable QueryTable(string TableName, string Condition = "", params SqlParameter[] sqlParameters)
         {
             lock (LockObj)
             {
-                DataSet dataSet = sqlServerClient.QueryCommand("select * from " + TableName + " " + Condition);
+                DataSet dataSet = sqlServerClient.QueryCommand("select * from " + TableName + " " + Condition, sqlParameters);
                 if (dataSet != null && dataSet.Tables[0]!=null && dataSet.Tables[0].Rows.Count != 0)
                 {
                     return dataSet.Tables[0];
@@ -61,11 +61,11 @@ namespace ObriTra.DataBase.SQLServer
         /// <param name="TableName">表名</param>
         /// <param name="Values">所有值，按照组件名称</param>
         /// <returns>成功返回true；失败返回false</returns>
-        public bool AddRecord(string TableName, string Values)
+        public bool AddRecord(string TableName, string Values, params SqlParameter[] sqlParameters)
         {
             lock (LockObj)
             {
-                if (sqlServerClient.ExecuteCommand("Insert into " + TableName + " values(" + Values + ")"))
+                if (sqlServerClient.ExecuteCommand("Insert into " + TableName + " values(" + Values + ")", sqlParameters))
                 {
                     return true;
                 }
@@ -79,11 +79,11 @@ namespace ObriTra.DataBase.SQLServer
         /// <param name="TableName">表名</param>
         /// <param name="Condition">条件,复杂的“AND”，“OR”都在这里叠加，返回true表示成功，返回false表示失败</param>
         /// <returns></returns>
-        public bool DeleteRecord(string TableName, string Condition = "")
+        public bool DeleteRecord(string TableName, string Condition = "", params SqlParameter[] sqlParameters)
         {
             lock (LockObj)
             {
-                if (sqlServerClient.ExecuteCommand("Delete from " + TableName + " " + Condition))
+                if (sqlServerClient.ExecuteCommand("Delete from " + TableName + " " + Condition, sqlParameters))
                 {
                     return true;
                 }
@@ -98,11 +98,11 @@ namespace ObriTra.DataBase.SQLServer
         /// <param name="Content">更改组件名称以及值</param>
         /// <param name="Condition">条件</param>
         /// <returns>成功返回true；失败返回false</returns>
-        public bool UpdateRecord(string TableName, string Content, string Condition = "")
+        public bool UpdateRecord(string TableName, string Content, string Condition = "", params SqlParameter[] sqlParameters)
         {
             lock (LockObj)
             {
-                if (sqlServerClient.ExecuteCommand("Update " + TableName + " set " + Content + " " + Condition))
+                if (sqlServerClient.ExecuteCommand("Update " + TableName + " set " + Content + " " + Condition, sqlParameters))
                 {
                     return true;
                 }
@@ -142,7 +142,10 @@ namespace ObriTra.DataBase.SQLServer
         /// </summary>
         public void Disconnect()
         {
-            sqlServerClient.Disconnect();
+            lock (LockObj)
+            {
+                sqlServerClient.Disconnect();
+            }
         }
         #endregion
     }

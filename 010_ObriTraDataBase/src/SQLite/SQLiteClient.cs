@@ -134,7 +134,7 @@ namespace ObriTra.DataBase.SQLite
                     using (System.Data.Common.DbTransaction transaction = sqliteConnection.BeginTransaction())
                     {
                         //实例化一个填写语句的对象
-                        SQLiteCommand command = new SQLiteCommand(sql, sqliteConnection);
+                        using SQLiteCommand command = new SQLiteCommand(sql, sqliteConnection);
                         int rows=command.ExecuteNonQuery();
                         //commit用于刷新数据
                         transaction.Commit();

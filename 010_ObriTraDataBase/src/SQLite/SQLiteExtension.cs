@@ -114,7 +114,10 @@ namespace ObriTra.DataBase.SQLite
         /// </summary>
         public void Disconnect()
         {
-            sqliteClient.Disconnect();
+            lock (LockObj)
+            {
+                sqliteClient.Disconnect();
+            }
         }
 
         #endregion
