@@ -43,11 +43,10 @@ namespace PmsSecondaryPackaging.WareHouse.Service
                 // Condition is passed through as raw SQL text, such as "where ...", so callers
                 // must escape any values they put in it.
                 DataTable dataTable = sqlServerExtension.QueryTable("PMS_Sys_WareHouseMonitor", Condition);
-                // An empty result returns null rather than an empty list, and it skips Disconnect,
-                // leaving the connection open.
+                sqlServerExtension.Disconnect();
+                // An empty result returns null rather than an empty list.
                 if (dataTable == null || dataTable.Rows.Count == 0)
                     return null;
-                sqlServerExtension.Disconnect();
                 return WareHouseMonitorModel.ToList(dataTable);
             }
         }

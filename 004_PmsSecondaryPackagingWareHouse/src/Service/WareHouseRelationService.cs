@@ -39,11 +39,9 @@ namespace PmsSecondaryPackaging.WareHouse.Service
             {
                 // Condition is raw SQL text; an empty string queries the whole table.
                 DataTable dataTable = sqlServerExtension.QueryTable("PMS_Sys_WareHouseRelation", Condition);
-                // When nothing is found, null is returned before Disconnect, so the connection is
-                // left open on that path.
+                sqlServerExtension.Disconnect();
                 if (dataTable == null || dataTable.Rows.Count == 0)
                     return null;
-                sqlServerExtension.Disconnect();
                 return WareHouseRelationModel.ToList(dataTable);
             }
         }
@@ -58,9 +56,9 @@ namespace PmsSecondaryPackaging.WareHouse.Service
             {
                 // The name goes to the database as a parameter.
                 DataTable dataTable = sqlServerExtension.QueryTable("PMS_Sys_WareHouseRelation", "where WareHouseName = @WareHouseName", new SqlParameter("@WareHouseName", WareHouseName));
+                sqlServerExtension.Disconnect();
                 if (dataTable == null || dataTable.Rows.Count == 0)
                     return null;
-                sqlServerExtension.Disconnect();
                 // Only the first matching row is used.
                 return new WareHouseRelationModel(dataTable.Rows[0]);
             }
