@@ -49,6 +49,9 @@ namespace PmsSecondaryPackaging.Tests
                 byte[] data = new byte[3];
                 Assert.True(Receive(() => port.ReceiveData(ref data, 3), () => peer.SendData(new byte[] { 1, 2, 3 })));
                 Assert.Equal(new byte[] { 1, 2, 3 }, data);
+                // Bytes that come in two pieces are all waited for.
+                Assert.True(Receive(() => port.ReceiveData(ref data, 3), () => { peer.SendData(new byte[] { 4 }); Thread.Sleep(300); peer.SendData(new byte[] { 5, 6 }); }));
+                Assert.Equal(new byte[] { 4, 5, 6 }, data);
                 string line = null;
                 Assert.True(Receive(() => peer.ReceiveData(ref line), () => port.SendData("hello\n")));
                 Assert.Equal("hello", line);
@@ -110,7 +113,7 @@ namespace PmsSecondaryPackaging.Tests
             int portA = TestEnvironment.FreePort(), portB = TestEnvironment.FreePort();
             SocketUdpClient a = new SocketUdpClient("127.0.0.1", portA);
             SocketUdpClient b = new SocketUdpClient("127.0.0.1", portB);
-            IPEndPoint toA = new IPEndPoint(IPAddress.Loopback, portA), toB = new IPEndPoint(IPAddress.Loopback, portB);
+            IPEndPoint toB = new IPEndPoint(IPAddress.Loopback, portB);
 
             Assert.True(a.SendMessage(Bytes("one"), toB));
             byte[] data = null;
@@ -119,8 +122,7 @@ namespace PmsSecondaryPackaging.Tests
             Assert.False(b.ReceiveMessage(ref data, 200));
             Assert.False(b.SendMessage(Bytes("no remote")));
 
-            // The loop replies to the address the socket is connected to.
-            b.socket.Connect(toA);
+            // The loop replies to the sender of each datagram.
             Assert.True(b.BeginReceiveMessageTask(d => Bytes("re:" + Text(d))));
             Assert.False(b.BeginReceiveMessageTask(d => null));
             Assert.True(a.SendMessage(Bytes("two"), toB));

@@ -63,9 +63,13 @@ namespace ObriTra.BaseType.SerialPort
                 if (IsOpen)
                 {
                     serialPort.DiscardInBuffer();
-                    // Read may return fewer than DataLength bytes and the count is discarded; Data
-                    // must already have room for DataLength bytes.
-                    serialPort.Read(Data,0, DataLength);
+                    // Read may return fewer than DataLength bytes, so it is called until all have
+                    // come; Data must already have room for DataLength bytes.
+                    int count = 0;
+                    while (count < DataLength)
+                    {
+                        count += serialPort.Read(Data, count, DataLength - count);
+                    }
                     return true;
                 }
                 return false;

@@ -66,10 +66,11 @@ namespace ObriTra.BaseType.SocketTcp
         {
             try
             {
-                // Returns false when already connected; a dead socket is replaced without being
-                // closed first.
+                // Returns false when already connected; a dead socket, or one whose connect failed,
+                // is closed and replaced.
                 if (socket == null || !IsConnected())
                 {
+                    socket?.Close();
                     socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
                     socket.Connect(IpEndPoint);
                     return true;

@@ -1,5 +1,5 @@
 using System;
-using System.Collections.Generic;
+using System.Collections.Concurrent;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading.Tasks;
@@ -13,16 +13,16 @@ namespace ObriTra.BaseType.SocketTcp
         public delegate byte[] DealMessage(byte[] data);
         public DealMessage ReceiveDataDeal { get; set; }
         /// <summary>
-        /// SocketDic is modified by the accept task and every client task without locking, and
-        /// callers can also read it.
+        /// SocketDic is modified by the accept task and every client task, and callers can also
+        /// read it, so it is a concurrent dictionary.
         /// </summary>
-        public Dictionary<string, Socket> SocketDic { get; private set; }
+        public ConcurrentDictionary<string, Socket> SocketDic { get; private set; }
         private bool ListenerBool = false;
 
         public SocketTcpServer(string Ip, int Port)
         {
             IpEndPoint = new IPEndPoint(IPAddress.Parse(Ip), Port);
-            SocketDic = new Dictionary<string, Socket>();
+            SocketDic = new ConcurrentDictionary<string, Socket>();
         }
         private bool IsConnected(Socket SocketClient)
         {
@@ -53,7 +53,7 @@ namespace ObriTra.BaseType.SocketTcp
                     Task.Factory.StartNew(() => ReceiveMessage(connectClient, TimeOut));
                     if (!SocketDic.ContainsKey(connectClient.RemoteEndPoint.ToString()))
                     {
-                        SocketDic.Add(connectClient.RemoteEndPoint.ToString(), connectClient);
+                        SocketDic.TryAdd(connectClient.RemoteEndPoint.ToString(), connectClient);
                     }
                 }
                 System.Threading.Thread.Sleep(200);
@@ -99,13 +99,13 @@ namespace ObriTra.BaseType.SocketTcp
                     {
                         ConnectionBool = false;
                         SocketClient?.Close();
-                        SocketDic.Remove(clientEndPoint.ToString());
+                        SocketDic.TryRemove(clientEndPoint.ToString(), out _);
                     }
                     if ((DateTime.Now - startTime).TotalMinutes > TimeOut)
                     {
                         ConnectionBool = false;
                         SocketClient?.Close();
-                        SocketDic.Remove(clientEndPoint.ToString());
+                        SocketDic.TryRemove(clientEndPoint.ToString(), out _);
                     }
                     System.Threading.Thread.Sleep(200);
                 }
@@ -113,7 +113,7 @@ namespace ObriTra.BaseType.SocketTcp
                 {
                     ConnectionBool = false;
                     SocketClient?.Close();
-                    SocketDic.Remove(clientEndPoint.ToString());
+                    SocketDic.TryRemove(clientEndPoint.ToString(), out _);
                 }
             }
         }
@@ -166,7 +166,7 @@ namespace ObriTra.BaseType.SocketTcp
                 // socket.
                 if (SocketDic.ContainsKey(SocketClient.RemoteEndPoint.ToString()))
                 {
-                    SocketDic.Remove(SocketClient.RemoteEndPoint.ToString());
+                    SocketDic.TryRemove(SocketClient.RemoteEndPoint.ToString(), out _);
                 }
                 SocketClient.Close();
                 return true;

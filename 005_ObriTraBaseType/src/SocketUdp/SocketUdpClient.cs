@@ -14,6 +14,10 @@ namespace ObriTra.BaseType.SocketUdp
         private bool ReceiveMessageTaskSwitch = false;
         public Socket socket { get; set; }
         public delegate byte[] DealMessage(byte[] Data);
+        /// <summary>
+        /// The sender of the last datagram received, to which the loop replies.
+        /// </summary>
+        private EndPoint remoteEndPoint;
         public SocketUdpClient(string ip, int port)
         {
             socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
@@ -32,7 +36,7 @@ namespace ObriTra.BaseType.SocketUdp
                     byte[] Feed = DealMessage?.Invoke(Data);
                     if (Feed != null && Feed.Length != 0)
                     {
-                        SendMessage(Feed,SendTimeOut);
+                        SendMessage(Feed, remoteEndPoint, SendTimeOut);
                     }
                 }
                 // The 100 ms pause bounds CPU use; with default timeouts a loop pass takes up to
@@ -55,12 +59,15 @@ namespace ObriTra.BaseType.SocketUdp
                     len = socket.Available;
                     if (len > 0)
                     {
-                        // Available can cover several queued datagrams, but Receive returns one
-                        // datagram only, so the array may be longer than the bytes filled.
+                        // Available can cover several queued datagrams, but ReceiveFrom returns one
+                        // datagram only, so the array is cut to the bytes filled.
                         Data = new byte[len];
-                        int receiveLength = socket.Receive(Data, 0, Data.Length, SocketFlags.None);
+                        EndPoint sender = new IPEndPoint(IPAddress.Any, 0);
+                        int receiveLength = socket.ReceiveFrom(Data, 0, Data.Length, SocketFlags.None, ref sender);
                         if (receiveLength > 0)
                         {
+                            Array.Resize(ref Data, receiveLength);
+                            remoteEndPoint = sender;
                             return true;
                         }
                     }

@@ -19,8 +19,8 @@ namespace ObriTra.BaseType.WebApi
             pGetRequest.Method = "GET";
             // GetResponse throws WebException on non-success status codes, and this method does
             // not catch it.
-            HttpWebResponse pResponse = (HttpWebResponse)pGetRequest.GetResponse();
-            StreamReader pReader = new StreamReader(pResponse.GetResponseStream(), Encoding.UTF8);
+            using HttpWebResponse pResponse = (HttpWebResponse)pGetRequest.GetResponse();
+            using StreamReader pReader = new StreamReader(pResponse.GetResponseStream(), Encoding.UTF8);
             string result = pReader.ReadToEnd();
             pResponse.Close();
             pReader.Close();
@@ -48,7 +48,7 @@ namespace ObriTra.BaseType.WebApi
                 request.ContentLength = param.Length;
                 // ContentLength must be set before the request stream is written, because the
                 // framework rejects a body whose size differs from it.
-                request.GetRequestStream().Write(param, 0, param.Length);
+                using (Stream requestStream = request.GetRequestStream()) requestStream.Write(param, 0, param.Length);
                 HttpWebResponse response = (HttpWebResponse)request.GetResponse();
                 using (StreamReader stream = new StreamReader(response.GetResponseStream()))
                 {
@@ -83,7 +83,7 @@ namespace ObriTra.BaseType.WebApi
 
                     byte[] Data = Encoding.UTF8.GetBytes(body);
                     request.ContentLength = Data.Length;
-                    request.GetRequestStream().Write(Data, 0, Data.Length);
+                    using (Stream requestStream = request.GetRequestStream()) requestStream.Write(Data, 0, Data.Length);
                 }
                 response = (HttpWebResponse)request.GetResponse();
                 using (StreamReader pMyStreamReader = new StreamReader(response.GetResponseStream(), Encoding.UTF8))

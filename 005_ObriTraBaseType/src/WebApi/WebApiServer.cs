@@ -91,6 +91,8 @@ namespace ObriTra.BaseType.WebApi
                 catch
                 {
                     message = "收发数据失败！";
+                    context.Response.StatusCode = 500;
+                    context.Response.Abort();
                 }
             }
         }
