@@ -5,6 +5,7 @@ using PmsSecondaryPackaging.SystemConfig.Model;
 using PmsSecondaryPackaging.TaskManager.Model;
 using PmsSecondaryPackaging.TaskManager.Service;
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
@@ -44,7 +45,7 @@ namespace PmsSecondaryPackaging.TaskManager.Business
         /// <summary>
         /// 行为队列
         /// </summary>
-        public Queue<TaskParameterModel> BehaviorQueue { get; set; } = new Queue<TaskParameterModel>();
+        public ConcurrentQueue<TaskParameterModel> BehaviorQueue { get; set; } = new ConcurrentQueue<TaskParameterModel>();
 
 
         /// <summary>
@@ -76,7 +77,7 @@ namespace PmsSecondaryPackaging.TaskManager.Business
                     }
 
                     //获取队列第一个对象
-                    TaskParameterModel taskParameterModel = BehaviorQueue.Peek();
+                    BehaviorQueue.TryPeek(out TaskParameterModel taskParameterModel);
                     //如果和历史ID不相等
                     if (taskParameterModel.TaskDetailInfo.TaskID != HistoryTaskID)
                     {
@@ -96,7 +97,7 @@ namespace PmsSecondaryPackaging.TaskManager.Business
                             TaskBookRecordService.SetTaskBookFinish(taskParameterModel.TaskDetailInfo.TaskID, taskParameterModel.TaskDetailInfo.CurrentStepID, taskParameterModel.TaskDetailInfo.Carrier, taskParameterModel.CustomBehaviorCode);
                             textDocument.WriteFile($"AGVS已取消任务，任务号：{taskParameterModel.TaskDetailInfo.TaskID}");
                             Thread.Sleep(500);
-                            BehaviorQueue.Dequeue();
+                            BehaviorQueue.TryDequeue(out _);
                             continue;
                         }
                     }
@@ -119,7 +120,7 @@ namespace PmsSecondaryPackaging.TaskManager.Business
                         }
 
                         Thread.Sleep(500);
-                        BehaviorQueue.Dequeue();
+                        BehaviorQueue.TryDequeue(out _);
                         continue;
                     }
 
@@ -129,7 +130,7 @@ namespace PmsSecondaryPackaging.TaskManager.Business
                         // A failed precondition drops the item with no record change; the poller
                         // may queue it again on a later pass while the record is still unfinished.
                         Thread.Sleep(500);
-                        BehaviorQueue.Dequeue();
+                        BehaviorQueue.TryDequeue(out _);
                         continue;
                     }
 
@@ -152,7 +153,7 @@ namespace PmsSecondaryPackaging.TaskManager.Business
 
                         Thread.Sleep(500);
                         //移除第一个对象
-                        BehaviorQueue.Dequeue();
+                        BehaviorQueue.TryDequeue(out _);
                         // When the operator returns false the item is not dequeued, so the same
                         // item is retried after the 200 ms delay.
                         continue;

@@ -187,7 +187,7 @@ namespace PmsSecondaryPackaging.TaskManager.Manager
                                 continue;
                             }
 
-                            // Queue<T> has no locking, and this thread enqueues while the
+                            // The queue is a concurrent one, as this thread enqueues while the
                             // carrier's worker thread peeks and dequeues.
                             taskBookBehaviorBusiness.BehaviorQueue.Enqueue(taskParameterModel);
 

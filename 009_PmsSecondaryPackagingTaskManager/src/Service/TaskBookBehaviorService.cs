@@ -16,7 +16,7 @@ namespace PmsSecondaryPackaging.TaskManager.Service
         /// <summary>
         /// 储存任务信息集合
         /// </summary>
-        private static Dictionary<int, BaseTaskBookBehavior> TaskBookEventDic { get; set; }
+        private static Dictionary<int, BaseTaskBookBehavior> TaskBookEventDic { get; set; } = new Dictionary<int, BaseTaskBookBehavior>();
 
         /// <summary>
         /// 构造函数
@@ -32,8 +32,8 @@ namespace PmsSecondaryPackaging.TaskManager.Service
         /// <param name="TaskBookBehavior"></param>
         public static void AddTaskBookEvent(int CustomBehaviorCode, BaseTaskBookBehavior TaskBookBehavior)
         {
-            // The static registry is created on first registration; until a behaviour is
-            // constructed it stays null, and the checks below would throw.
+            // The static registry starts empty, and the checks below treat an empty one as
+            // having no behaviour for any code.
             if (TaskBookEventDic == null)
             {
                 TaskBookEventDic = new Dictionary<int, BaseTaskBookBehavior>();
