@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using PmsSecondaryPackaging.Electronic.Business;
+using PmsSecondaryPackaging.Electronic.EnumType;
 using PmsSecondaryPackaging.Electronic.Manager;
 using PmsSecondaryPackaging.Electronic.Model;
 using Xunit;
@@ -105,6 +106,13 @@ namespace PmsSecondaryPackaging.Tests
             string log = File.ReadAllText(Path.Combine("PMS\\Log", $"ElectronicErrorLog_{DateTime.Now:yyyy-MM-dd}.txt"));
             Assert.Contains("PMS写入PLC位地址失败，Ip：127.0.0.1", log);
             Assert.Contains("PMS读取PLC字地址失败", log);
+
+            // A bit last seen high raises no falling edge while its PLC cannot be read.
+            int calls = 0;
+            ElectronicMonitorModel high = new ElectronicMonitorModel { PLCName = "GONE", MonitorType = MonitorTypeEnum.FallingEdge, Address = "X9", Value = true };
+            new ElectronicBaseBusiness(new ElectronicBaseModel(table.Rows[0]), new() { high }, (b, m) => Interlocked.Increment(ref calls), true);
+            Thread.Sleep(2500);
+            Assert.Equal((0, true), (calls, high.Value));
         }
     }
 }

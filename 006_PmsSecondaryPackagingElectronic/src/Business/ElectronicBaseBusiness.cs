@@ -155,10 +155,20 @@ namespace PmsSecondaryPackaging.Electronic.Business
                 try
                 {
                     // Every monitor is read once per pass, with a 1 s sleep after each pass. A
-                    // read failure counts as false and can raise a false falling edge.
+                    // failed read is logged and skips the item, which keeps its last value.
                     this.ElectronicMonitorList?.ForEach(item =>
                     {
-                        bool Value = ReadBool(item.Address);
+                        HslCommunication.OperateResult<bool> readResult;
+                        lock (ReadWriteNet)
+                        {
+                            readResult = ReadWriteNet.ReadBool(item.Address);
+                        }
+                        if (!readResult.IsSuccess)
+                        {
+                            ElectronicManager.textDocument.WriteFile($"PMS读取PLC位地址失败，Ip：{electronicBaseModel.IpAddress}，Port：{electronicBaseModel.Port}，地址：{item.Address}");
+                            return;
+                        }
+                        bool Value = readResult.Content;
                         switch (item.MonitorType)
                         {
                             case MonitorTypeEnum.RisingEdge:
