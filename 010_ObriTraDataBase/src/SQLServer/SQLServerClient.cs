@@ -90,6 +90,7 @@ namespace ObriTra.DataBase.SQLServer
         /// 带参数批处理事务执行没有返回值的sql语句
         /// </summary>
         /// <param name="sql">可以是增加、删除、修改等语句</param>
+        /// <param name="sqlParameters">参数表</param>
         public bool ExecuteCommand(string sql, params SqlParameter[] sqlParameters)
         {
             lock (LockObj)
@@ -124,6 +125,7 @@ namespace ObriTra.DataBase.SQLServer
         /// 执行带参数查询命令，返回查询信息表
         /// </summary>
         /// <param name="sql">可以是查询等语句</param>
+        /// <param name="sqlParameters">参数表</param>
         public DataSet QueryCommand(string sql, params SqlParameter[] sqlParameters)
         {
             lock (LockObj)

@@ -41,6 +41,7 @@ namespace ObriTra.DataBase.SQLServer
         /// </summary>
         /// <param name="TableName">表名</param>
         /// <param name="Condition">选择条件</param>
+        /// <param name="sqlParameters">参数表</param>
         /// <returns></returns>
         public DataTable QueryTable(string TableName, string Condition = "", params SqlParameter[] sqlParameters)
         {
@@ -60,6 +61,7 @@ namespace ObriTra.DataBase.SQLServer
         /// </summary>
         /// <param name="TableName">表名</param>
         /// <param name="Values">所有值，按照组件名称</param>
+        /// <param name="sqlParameters">参数表</param>
         /// <returns>成功返回true；失败返回false</returns>
         public bool AddRecord(string TableName, string Values, params SqlParameter[] sqlParameters)
         {
@@ -78,6 +80,7 @@ namespace ObriTra.DataBase.SQLServer
         /// </summary>
         /// <param name="TableName">表名</param>
         /// <param name="Condition">条件,复杂的“AND”，“OR”都在这里叠加，返回true表示成功，返回false表示失败</param>
+        /// <param name="sqlParameters">参数表</param>
         /// <returns></returns>
         public bool DeleteRecord(string TableName, string Condition = "", params SqlParameter[] sqlParameters)
         {
@@ -97,6 +100,7 @@ namespace ObriTra.DataBase.SQLServer
         /// <param name="TableName">表名</param>
         /// <param name="Content">更改组件名称以及值</param>
         /// <param name="Condition">条件</param>
+        /// <param name="sqlParameters">参数表</param>
         /// <returns>成功返回true；失败返回false</returns>
         public bool UpdateRecord(string TableName, string Content, string Condition = "", params SqlParameter[] sqlParameters)
         {
