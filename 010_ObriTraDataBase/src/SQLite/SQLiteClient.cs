@@ -87,8 +87,9 @@ namespace ObriTra.DataBase.SQLite
         /// 执行Sql语句(可以是查询、插入、删除、更新语句)
         /// </summary>
         /// <param name="sql">sql查询语句</param>
+        /// <param name="sqliteParameters">参数表</param>
         /// <returns>返回查询结果表</returns>
-        public DataTable QueryCommand(string sql)
+        public DataTable QueryCommand(string sql, params SQLiteParameter[] sqliteParameters)
         {
             lock (LockObj)
             {
@@ -101,6 +102,7 @@ namespace ObriTra.DataBase.SQLite
 
                     using (SQLiteCommand fCmd = new SQLiteCommand(sql, sqliteConnection))
                     {
+                        fCmd.Parameters.AddRange(sqliteParameters);
                         SQLiteDataAdapter da = new SQLiteDataAdapter(fCmd);
                         DataTable dt = new DataTable();
                         da.Fill(dt);
@@ -118,8 +120,9 @@ namespace ObriTra.DataBase.SQLite
         /// 执行没有返回值的Sql语句(可以是查询、插入、删除、更新语句)
         /// </summary>
         /// <param name="sql">可以是插入、删除、更新语句</param>
+        /// <param name="sqliteParameters">参数表</param>
         /// <returns>执行成功返回true;否则返回false</returns>
-        public bool ExecuteCommand(string sql)
+        public bool ExecuteCommand(string sql, params SQLiteParameter[] sqliteParameters)
         {
             lock (LockObj)
             {
@@ -135,6 +138,7 @@ namespace ObriTra.DataBase.SQLite
                     {
                         //实例化一个填写语句的对象
                         using SQLiteCommand command = new SQLiteCommand(sql, sqliteConnection);
+                        command.Parameters.AddRange(sqliteParameters);
                         int rows=command.ExecuteNonQuery();
                         //commit用于刷新数据
                         transaction.Commit();

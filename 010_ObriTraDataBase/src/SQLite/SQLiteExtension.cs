@@ -1,5 +1,6 @@
 using System.Linq;
 using System.Data;
+using System.Data.SQLite;
 
 namespace ObriTra.DataBase.SQLite
 {
@@ -41,12 +42,13 @@ namespace ObriTra.DataBase.SQLite
         /// </summary>
         /// <param name="TableName">表名</param>
         /// <param name="Condition">条件</param>
+        /// <param name="sqliteParameters">参数表</param>
         /// <returns>返回数据表</returns>
-        public DataTable QueryTable(string TableName, string Condition = "")
+        public DataTable QueryTable(string TableName, string Condition = "", params SQLiteParameter[] sqliteParameters)
         {
             lock (LockObj)
             {
-                DataTable dataTable = sqliteClient.QueryCommand("select * from " + TableName + " " + Condition);
+                DataTable dataTable = sqliteClient.QueryCommand("select * from " + TableName + " " + Condition, sqliteParameters);
                 if (dataTable != null && dataTable.Rows.Count != 0)
                 {
                     return dataTable;
@@ -60,12 +62,13 @@ namespace ObriTra.DataBase.SQLite
         /// </summary>
         /// <param name="TableName">表名</param>
         /// <param name="Values">所有值，组件需要按照组件名称命名顺序</param>
+        /// <param name="sqliteParameters">参数表</param>
         /// <returns>成功返回true，失败返回false</returns>
-        public bool AddRecord(string TableName, string Values)
+        public bool AddRecord(string TableName, string Values, params SQLiteParameter[] sqliteParameters)
         {
             lock (LockObj)
             {
-                if (sqliteClient.ExecuteCommand("Insert into " + TableName + " values(" + Values + ")"))
+                if (sqliteClient.ExecuteCommand("Insert into " + TableName + " values(" + Values + ")", sqliteParameters))
                 {
                     return true;
                 }
@@ -78,11 +81,12 @@ namespace ObriTra.DataBase.SQLite
         /// </summary>
         /// <param name="TableName">表名</param>
         /// <param name="Condition">条件,复杂的“AND”，“OR”都在这里叠加，返回true表示成功，返回false表示失败</param>
-        public bool DeleteRecord(string TableName, string Condition = "")
+        /// <param name="sqliteParameters">参数表</param>
+        public bool DeleteRecord(string TableName, string Condition = "", params SQLiteParameter[] sqliteParameters)
         {
             lock (LockObj)
             {
-                if (sqliteClient.ExecuteCommand("Delete from " + TableName + " " + Condition))
+                if (sqliteClient.ExecuteCommand("Delete from " + TableName + " " + Condition, sqliteParameters))
                 {
                     return true;
                 }
@@ -96,12 +100,13 @@ namespace ObriTra.DataBase.SQLite
         /// <param name="TableName">表名</param>
         /// <param name="Content">需要更改组件以及修改后的信息内容</param>
         /// <param name="Condition">条件判断(选择进行修改的数据对象)</param>
+        /// <param name="sqliteParameters">参数表</param>
         /// <returns>成功返回true；失败返回false</returns>
-        public bool UpdateRecord(string TableName, string Content, string Condition = "")
+        public bool UpdateRecord(string TableName, string Content, string Condition = "", params SQLiteParameter[] sqliteParameters)
         {
             lock (LockObj)
             {
-                if (sqliteClient.ExecuteCommand("Update " + TableName + " set " + Content + " " + Condition))
+                if (sqliteClient.ExecuteCommand("Update " + TableName + " set " + Content + " " + Condition, sqliteParameters))
                 {
                     return true;
                 }
