@@ -1123,12 +1123,12 @@ namespace PmsSecondaryPackaging.Interface.Service
         /// <summary>
         /// 自定义接口Post
         /// </summary>
-        /// <typeparam name="TRequset">请求参数类型</typeparam>
+        /// <typeparam name="TRequest">请求参数类型</typeparam>
         /// <typeparam name="TResponse">返回值类型</typeparam>
         /// <param name="RequestInfo">请求参数</param>
         /// <param name="Url">请求地址</param>
         /// <param name="Message">接口调用结果</param>
-        public TResponse CustomerInterfacePost<TRequset,TResponse>(TRequset RequestInfo, string Url,out string Message) where TResponse : class, new() where TRequset : class, new()
+        public TResponse CustomerInterfacePost<TRequest,TResponse>(TRequest RequestInfo, string Url,out string Message) where TResponse : class, new() where TRequest : class, new()
         {
             // Unlike the fixed calls, the custom calls never read a success code. Any non-empty
             // body counts as success, and the whole body is parsed as TResponse.
