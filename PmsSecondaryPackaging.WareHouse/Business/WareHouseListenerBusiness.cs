@@ -11,7 +11,6 @@ using PmsSecondaryPackaging.WareHouse.Model;
 using System.Threading;
 using System.Data;
 using ExpressionEvaluator;
-using static System.Collections.Specialized.BitVector32;
 
 namespace PmsSecondaryPackaging.WareHouse.Business
 {
