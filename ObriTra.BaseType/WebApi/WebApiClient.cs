@@ -52,8 +52,7 @@ namespace ObriTra.BaseType.WebApi
                 HttpWebResponse response = (HttpWebResponse)request.GetResponse();
                 using (StreamReader stream = new StreamReader(response.GetResponseStream()))
                 {
-                    var str = stream.ReadToEnd();
-                    return str;
+                    return stream.ReadToEnd();
                 }
             }
             catch (Exception ex)

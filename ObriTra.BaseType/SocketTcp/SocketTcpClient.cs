@@ -158,9 +158,9 @@ namespace ObriTra.BaseType.SocketTcp
             // ReceiveMessage just keeps returning false until the switch is cleared.
             if (!ReceiveMessageTaskSwitch && IsConnected())
             {
-                Task Taskd = new Task(() => ReceiveMessageTask(DealMessage, ReceiveTimeOut, SendTimeOut));
+                Task receiveTask = new Task(() => ReceiveMessageTask(DealMessage, ReceiveTimeOut, SendTimeOut));
                 ReceiveMessageTaskSwitch = true;
-                Taskd.Start();
+                receiveTask.Start();
                 return true;
             }
             return false;

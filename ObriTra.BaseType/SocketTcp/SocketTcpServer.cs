@@ -80,22 +80,22 @@ namespace ObriTra.BaseType.SocketTcp
                     Byte[] receiveBytes = new Byte[1024];
                     // Reads at most 1024 bytes per pass, so a larger message reaches the handler
                     // in pieces.
-                    int rs = SocketClient.Receive(receiveBytes, 0, receiveBytes.Length, SocketFlags.None);
-                    if (rs > 0)
+                    int receiveLength = SocketClient.Receive(receiveBytes, 0, receiveBytes.Length, SocketFlags.None);
+                    if (receiveLength > 0)
                     {
-                        Byte[] ReceiveData = new Byte[rs];
-                        for (int i = 0; i < rs; i++)
+                        Byte[] ReceiveData = new Byte[receiveLength];
+                        for (int i = 0; i < receiveLength; i++)
                         {
                             ReceiveData[i] = receiveBytes[i];
                         }
-                        var FeedRs = ReceiveDataDeal?.Invoke(ReceiveData);
-                        if (FeedRs != null && FeedRs.Length != 0)
+                        var Feed = ReceiveDataDeal?.Invoke(ReceiveData);
+                        if (Feed != null && Feed.Length != 0)
                         {
-                            SendMessage(SocketClient, FeedRs);
+                            SendMessage(SocketClient, Feed);
                         }
                         startTime = DateTime.Now;
                     }
-                    else if (rs == 0)
+                    else if (receiveLength == 0)
                     {
                         ConnectionBool = false;
                         SocketClient?.Close();

@@ -118,9 +118,9 @@ namespace ObriTra.BaseType.SocketUdp
             if (!ReceiveMessageTaskSwitch)
             {
                 // The flag is set before Start, so the loop sees true on its first check.
-                Task Taskd = new Task(() => ReceiveMessageTask(DealMessage, ReceiveTimeOut, SendTimeOut));
+                Task receiveTask = new Task(() => ReceiveMessageTask(DealMessage, ReceiveTimeOut, SendTimeOut));
                 ReceiveMessageTaskSwitch = true;
-                Taskd.Start();
+                receiveTask.Start();
                 return true;
             }
             return false;
