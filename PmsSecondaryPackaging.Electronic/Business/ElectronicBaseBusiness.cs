@@ -30,7 +30,7 @@ namespace PmsSecondaryPackaging.Electronic.Business
             this.electronicBaseModel = electronicBaseModel;
             this.ElectronicMonitorList = ElectronicMonitorList;
             this.electronicStatusUpdateDeal = electronicStatusUpdateDeal;
-            ProtocolTypeChoise(electronicBaseModel.IpAddress, electronicBaseModel.Port, electronicBaseModel.ProtocolType);
+            ProtocolTypeChoice(electronicBaseModel.IpAddress, electronicBaseModel.Port, electronicBaseModel.ProtocolType);
             // A failed connect is only logged. The object is still created, and later reads and
             // writes report their own failures.
             if (!ReadWriteNet.ConnectServer().IsSuccess)
@@ -120,7 +120,7 @@ namespace PmsSecondaryPackaging.Electronic.Business
         /// An unlisted protocol leaves ReadWriteNet null, and the constructor's ConnectServer call
         /// then throws.
         /// </summary>
-        private void ProtocolTypeChoise(string Ip, int Port, ProtocolTypeEnum ProtocolType)
+        private void ProtocolTypeChoice(string Ip, int Port, ProtocolTypeEnum ProtocolType)
         {
             switch (ProtocolType)
             {
