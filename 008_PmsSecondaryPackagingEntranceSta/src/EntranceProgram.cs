@@ -70,7 +70,7 @@ namespace PmsSecondaryPackaging.Entrance.Start
                 // A startup failure is only written to the system log and never rethrown, so the
                 // object is still constructed. Any step after the failing one never runs, and
                 // callers get no signal beyond the log entry.
-                TextDocument.WriteFile(LogNameModel.BaseDictionary, LogNameModel.SystemLog, $"{ex.ToString()}\n");
+                TextDocument.WriteFile(LogNameModel.BaseDirectory, LogNameModel.SystemLog, $"{ex.ToString()}\n");
             }
         }
 

@@ -14,7 +14,7 @@ namespace PmsSecondaryPackaging.Electronic.Manager
     public class ElectronicManager
     {
         public static List<ElectronicBaseBusiness> ElectronicBaseBusinessList { get; set; } = new List<ElectronicBaseBusiness>();
-        public static TextDocument textDocument { get; set; } = new TextDocument(LogNameModel.BaseDictionary, LogNameModel.ElectronicLog);
+        public static TextDocument textDocument { get; set; } = new TextDocument(LogNameModel.BaseDirectory, LogNameModel.ElectronicLog);
         public ElectronicManager(ElectronicBaseBusiness.ElectronicStatusUpdateDeal electronicStatusUpdateDeal, bool IsListenter)
         {
             // Authorization runs before any PLC object is created. A failure is only logged, and

@@ -26,7 +26,7 @@ namespace PmsSecondaryPackaging.Interface.Service
         /// Each instance opens its own log on the AGVS interface log name. Every caught exception
         /// in this class is written here in full, while the caller only gets a short fixed message.
         /// </summary>
-        private TextDocument textDocument { get; set; } = new TextDocument(LogNameModel.BaseDictionary, LogNameModel.AGVSInterfaceLog);
+        private TextDocument textDocument { get; set; } = new TextDocument(LogNameModel.BaseDirectory, LogNameModel.AGVSInterfaceLog);
 
         #region 任务
         /// <summary>

@@ -40,7 +40,7 @@ namespace PmsSecondaryPackaging.WareHouse.Business
         /// Exceptions raised in the polling loops are appended here, and each loop keeps running
         /// after it logs.
         /// </summary>
-        private TextDocument textDocument { get; set; } = new TextDocument(LogNameModel.BaseDictionary, LogNameModel.WareHouseLog);
+        private TextDocument textDocument { get; set; } = new TextDocument(LogNameModel.BaseDirectory, LogNameModel.WareHouseLog);
 
         /// <summary>
         /// Loops start inside the constructor, so the callback must be ready before this object is

@@ -56,7 +56,7 @@ namespace PmsSecondaryPackaging.TaskManager.Business
         {
             this.CarrierIndex = CarrierIndex;
             //创建Log记录，区分小车，不同小车的Log
-            textDocument = new TextDocument(LogNameModel.BaseDictionary, $"{LogNameModel.CarrierLog}{CarrierIndex}_");
+            textDocument = new TextDocument(LogNameModel.BaseDirectory, $"{LogNameModel.CarrierLog}{CarrierIndex}_");
             //清空该小车的历史记录
             TaskBookRecordService.DeleteTaskBook(CarrierIndex);
             //处理线程开启

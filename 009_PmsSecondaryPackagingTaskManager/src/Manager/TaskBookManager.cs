@@ -35,7 +35,7 @@ namespace PmsSecondaryPackaging.TaskManager.Manager
         /// <summary>
         /// PMS任务日志
         /// </summary>
-        private TextDocument PmsLog { get; set; } = new TextDocument(LogNameModel.BaseDictionary, LogNameModel.PMSTaskLog);
+        private TextDocument PmsLog { get; set; } = new TextDocument(LogNameModel.BaseDirectory, LogNameModel.PMSTaskLog);
 
         public TaskBookManager()
         {

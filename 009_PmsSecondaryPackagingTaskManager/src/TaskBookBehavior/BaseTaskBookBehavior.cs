@@ -47,7 +47,7 @@ namespace PmsSecondaryPackaging.TaskManager.TaskBookBehavior
             // instance is built first.
             if (textDocument == null)
             {
-                textDocument = new ObriTra.DataBase.Document.TextDocument(LogNameModel.BaseDictionary, LogNameModel.TaskBookBehaviorLog);
+                textDocument = new ObriTra.DataBase.Document.TextDocument(LogNameModel.BaseDirectory, LogNameModel.TaskBookBehaviorLog);
             }
             // Constructing a behaviour registers it against its code; the registry uses
             // Dictionary.Add, so a second instance with the same code throws ArgumentException.
@@ -62,7 +62,7 @@ namespace PmsSecondaryPackaging.TaskManager.TaskBookBehavior
         {
             if (textDocument == null)
             {
-                textDocument = new ObriTra.DataBase.Document.TextDocument(LogNameModel.BaseDictionary, LogNameModel.TaskBookBehaviorLog);
+                textDocument = new ObriTra.DataBase.Document.TextDocument(LogNameModel.BaseDirectory, LogNameModel.TaskBookBehaviorLog);
             }
             TaskBookBehaviorService.AddTaskBookEvent(CustomBehaviorCode, this);
             this.Asynchronous = Asynchronous;
@@ -76,7 +76,7 @@ namespace PmsSecondaryPackaging.TaskManager.TaskBookBehavior
         {
             if (textDocument == null)
             {
-                textDocument = new ObriTra.DataBase.Document.TextDocument(LogNameModel.BaseDictionary, LogNameModel.TaskBookBehaviorLog);
+                textDocument = new ObriTra.DataBase.Document.TextDocument(LogNameModel.BaseDirectory, LogNameModel.TaskBookBehaviorLog);
             }
             TaskBookBehaviorService.AddTaskBookEvent(CustomBehaviorCode, this);
             this.Asynchronous = Asynchronous;

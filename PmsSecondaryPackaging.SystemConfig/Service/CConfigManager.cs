@@ -8,7 +8,7 @@ namespace PmsSecondaryPackaging.SystemConfig.Service {
     /// used.
     /// </summary>
     public class CConfigManager {
-        private readonly TextDocument textDocument = new TextDocument(LogNameModel.BaseDictionary, LogNameModel.PMSSettingLog);
+        private readonly TextDocument textDocument = new TextDocument(LogNameModel.BaseDirectory, LogNameModel.PMSSettingLog);
         public static DataBaseUrlConfig DataBaseUrlConfig = new DataBaseUrlConfig();
         public static AGVSInterfaceUrlConfig InterfaceUrlConfig = new AGVSInterfaceUrlConfig();
         public static SystemCoreConfig SystemCoreConfig = new SystemCoreConfig();

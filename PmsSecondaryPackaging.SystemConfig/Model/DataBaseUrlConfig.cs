@@ -18,7 +18,7 @@ namespace PmsSecondaryPackaging.SystemConfig.Model {
             // empty themselves; every read while unset writes another log line.
             get {
                 if (PMSDataBaseUrlPro == null || PMSDataBaseUrlPro.Length == 0) {
-                    TextDocument.WriteFile(LogNameModel.BaseDictionary, LogNameModel.PMSSettingLog, "PMS数据库配置还未加载！");
+                    TextDocument.WriteFile(LogNameModel.BaseDirectory, LogNameModel.PMSSettingLog, "PMS数据库配置还未加载！");
                 }
                 return PMSDataBaseUrlPro;
             }
@@ -42,7 +42,7 @@ namespace PmsSecondaryPackaging.SystemConfig.Model {
             // unchanged.
             get {
                 if (WMSDataBaseUrlPro == null || WMSDataBaseUrlPro.Length == 0) {
-                    TextDocument.WriteFile(LogNameModel.BaseDictionary, LogNameModel.PMSSettingLog, "WMS数据库配置还未加载！");
+                    TextDocument.WriteFile(LogNameModel.BaseDirectory, LogNameModel.PMSSettingLog, "WMS数据库配置还未加载！");
                 }
                 return WMSDataBaseUrlPro;
             }

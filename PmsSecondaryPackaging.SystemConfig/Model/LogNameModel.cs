@@ -6,7 +6,7 @@ namespace PmsSecondaryPackaging.SystemConfig.Model {
         /// <summary>
         ///  log基本文件夹
         /// </summary>
-        public static string BaseDictionary { get; private set; } = "PMS\\Log";
+        public static string BaseDirectory { get; private set; } = "PMS\\Log";
 
         /// <summary>
         /// 系统log文件名
