@@ -7,7 +7,7 @@ set -e
 cd "$(dirname "$0")/.."
 bash stubs/database.sh pms
 dotnet build PmsSecondaryPackaging.slnx -v q -nologo
-out=008_PmsSecondaryPackagingEntranceSta/bin/Debug/net10.0
+out=PmsSecondaryPackaging.Entrance/bin/Debug/net10.0
 dotnet stubs/Agvs/bin/Debug/net10.0/Agvs.dll http://127.0.0.1:9900/ $AGVS_SEED > "$out/agvs.log" 2>&1 &
 agvs=$!
 dotnet stubs/PlcDevice/bin/Debug/net10.0/PlcDevice.dll 127.0.0.1 9600 > "$out/plc.log" 2>&1 &
