@@ -25,7 +25,7 @@ namespace PmsSecondaryPackaging.TaskManager.Service
             {
                 // The first lookup inserts a row with IsFinished 0 and the current local time as
                 // start time, so it can be found on later checks.
-                sqlServerExtension.AddRecord("PMS_Sys_TaskBook", $"@TaskID,{StepId},{Carrier},{PmsBehavior},{0},'{System.DateTime.Now.ToString()}','0'", new SqlParameter("@TaskID", TaskID));
+                sqlServerExtension.AddRecord("PMS_Sys_TaskBook", $"@TaskID,{StepId},{Carrier},{PmsBehavior},0,'{System.DateTime.Now.ToString()}','0'", new SqlParameter("@TaskID", TaskID));
                 sqlServerExtension.Disconnect();
                 return false;
             }

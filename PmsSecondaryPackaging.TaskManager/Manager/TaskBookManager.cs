@@ -113,7 +113,7 @@ namespace PmsSecondaryPackaging.TaskManager.Manager
                             taskParameterModel.TaskBookBehaviorInfo.AgvId = item.Key;
                             taskParameterModel.CustomBehaviorCode = item.Value.PmsBehavior;
                             //读取包装任务信息
-                            if (InterfaceService.GetTask(item.Value.TaskId, out TaskDetailInfoModel taskDetailInfoModel, out string ErrorMsg1))
+                            if (InterfaceService.GetTask(item.Value.TaskId, out TaskDetailInfoModel taskDetailInfoModel, out string TaskErrorMsg))
                             {
                                 //如果任务信息为空，跳过此次
                                 if (taskDetailInfoModel == null)
@@ -128,13 +128,13 @@ namespace PmsSecondaryPackaging.TaskManager.Manager
                             }
                             else
                             {
-                                PmsLog.WriteFile("获取任务信息失败：" + ErrorMsg1);
+                                PmsLog.WriteFile("获取任务信息失败：" + TaskErrorMsg);
                                 Thread.Sleep(200);
                                 continue;
                             }
 
                             //获取包装任务步骤信息
-                            if (InterfaceService.GetStepList(item.Value.TaskId, out List<StepDetailInfoModel> stepDetailInfoModelList, out string ErrorMsg2))
+                            if (InterfaceService.GetStepList(item.Value.TaskId, out List<StepDetailInfoModel> stepDetailInfoModelList, out string StepErrorMsg))
                             {
                                 //如果步骤信息为空
                                 if (stepDetailInfoModelList == null || stepDetailInfoModelList.Count == 0)
@@ -154,13 +154,13 @@ namespace PmsSecondaryPackaging.TaskManager.Manager
                             }
                             else
                             {
-                                PmsLog.WriteFile("获取步骤信息失败：" + ErrorMsg2);
+                                PmsLog.WriteFile("获取步骤信息失败：" + StepErrorMsg);
                                 Thread.Sleep(200);
                                 continue;
                             }
 
                             //读取小车信息
-                            if (InterfaceService.GetCarrier(item.Key.ToString(), out CarrierInfoModel carrierInfoModel, out string ErrorMsg3))
+                            if (InterfaceService.GetCarrier(item.Key.ToString(), out CarrierInfoModel carrierInfoModel, out string CarrierErrorMsg))
                             {
                                 //如果小车信息为空，跳过此次
                                 if (carrierInfoModel == null)
@@ -173,7 +173,7 @@ namespace PmsSecondaryPackaging.TaskManager.Manager
                             }
                             else
                             {
-                                PmsLog.WriteFile("获取小车信息失败：" + ErrorMsg3);
+                                PmsLog.WriteFile("获取小车信息失败：" + CarrierErrorMsg);
                                 Thread.Sleep(200);
                                 continue;
                             }

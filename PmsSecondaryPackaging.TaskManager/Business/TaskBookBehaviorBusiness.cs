@@ -107,9 +107,9 @@ namespace PmsSecondaryPackaging.TaskManager.Business
                     {
                         // Termination is checked before the precondition, so a task that should
                         // end is ended even if the behaviour could not run.
-                        if (!InterfaceService.TaskEnd(new TaskTerminationInfoModel(taskParameterModel.TaskDetailInfo.TaskID, true), out string ReturnMsg2))
+                        if (!InterfaceService.TaskEnd(new TaskTerminationInfoModel(taskParameterModel.TaskDetailInfo.TaskID, true), out string EndReturnMsg))
                         {
-                            textDocument.WriteFile($"终止任务失败，任务号：{taskParameterModel.TaskDetailInfo.TaskID}，行为码：{taskParameterModel.CustomBehaviorCode}，错误信息：{ReturnMsg2}");
+                            textDocument.WriteFile($"终止任务失败，任务号：{taskParameterModel.TaskDetailInfo.TaskID}，行为码：{taskParameterModel.CustomBehaviorCode}，错误信息：{EndReturnMsg}");
                         }
                         else
                         {
@@ -138,9 +138,9 @@ namespace PmsSecondaryPackaging.TaskManager.Business
                     if (TaskBookBehavior.TaskBookOperator(taskParameterModel.CustomBehaviorCode, taskParameterModel.TaskDetailInfo, taskParameterModel.TaskStepInfoList, taskParameterModel.CarrierInfo))
                     {
                         //生成日志记录内容，上报AGVS行为码处理情况
-                        if (!InterfaceService.SetPmsBehaviorFinish(taskParameterModel.TaskBookBehaviorInfo, out string ReturnMsg1))
+                        if (!InterfaceService.SetPmsBehaviorFinish(taskParameterModel.TaskBookBehaviorInfo, out string FinishReturnMsg))
                         {
-                            textDocument.WriteFile($"上报行为码完成失败，任务号：{taskParameterModel.TaskDetailInfo.TaskID}，步骤号：{taskParameterModel.TaskDetailInfo.CurrentStepID}，行为码：{taskParameterModel.CustomBehaviorCode}，错误信息：{ReturnMsg1}");
+                            textDocument.WriteFile($"上报行为码完成失败，任务号：{taskParameterModel.TaskDetailInfo.TaskID}，步骤号：{taskParameterModel.TaskDetailInfo.CurrentStepID}，行为码：{taskParameterModel.CustomBehaviorCode}，错误信息：{FinishReturnMsg}");
                         }
                         else
                         {
