@@ -93,9 +93,7 @@ namespace ObriTra.DataBase.MySQL
 
                 try
                 {
-                    MySqlDataReader temp = cmd.ExecuteReader();
-
-                    return temp;
+                    return cmd.ExecuteReader();
                 }
                 catch
                 {

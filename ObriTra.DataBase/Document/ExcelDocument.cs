@@ -25,7 +25,7 @@ namespace ObriTra.DataBase.Document
         /// <summary>
         /// 根据文件的后缀名使用不同的操作模式
         /// </summary>
-        private string Path
+        private string ConnectionString
         {
             get
             {
@@ -62,7 +62,7 @@ namespace ObriTra.DataBase.Document
         /// <returns></returns>
         public DataTable ReadFile(string sql)
         {
-            using OleDbConnection conn = new OleDbConnection(Path);
+            using OleDbConnection conn = new OleDbConnection(ConnectionString);
             conn.Open();
             OleDbDataAdapter dataAdapter = new OleDbDataAdapter(sql, conn);
             DataSet dataSet = new DataSet();
@@ -86,10 +86,10 @@ namespace ObriTra.DataBase.Document
         {
             try
             {
-                using OleDbConnection conn = new OleDbConnection(Path);
+                using OleDbConnection conn = new OleDbConnection(ConnectionString);
                 conn.Open();
-                OleDbCommand dataAdapter = new OleDbCommand(sql, conn);
-                int rows = dataAdapter.ExecuteNonQuery();
+                OleDbCommand command = new OleDbCommand(sql, conn);
+                int rows = command.ExecuteNonQuery();
                 conn.Close();
 
                 return rows > 0;
