@@ -16,7 +16,7 @@ using Xunit;
 namespace PmsSecondaryPackaging.Tests
 {
     /// <summary>
-    /// L13-L18: serial port, sockets and web API of 005, on 127.0.0.1 and a socat pair of terminals.
+    /// L13-L18: serial port, sockets and web API of ObriTra.BaseType, on 127.0.0.1 and a socat pair of terminals.
     /// </summary>
     public class BaseTypeTests
     {

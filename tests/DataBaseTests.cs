@@ -12,7 +12,7 @@ using Xunit;
 namespace PmsSecondaryPackaging.Tests
 {
     /// <summary>
-    /// L9-L12: the document and database clients of 010.
+    /// L9-L12: the document and database clients of ObriTra.DataBase.
     /// </summary>
     public class DataBaseTests
     {

@@ -7,7 +7,7 @@ using Xunit;
 namespace PmsSecondaryPackaging.Tests
 {
     /// <summary>
-    /// L7 and L8: the text and XML documents of 010.
+    /// L7 and L8: the text and XML documents of ObriTra.DataBase.
     /// </summary>
     public class DocumentTests
     {

@@ -18,7 +18,7 @@ namespace PmsSecondaryPackaging.Tests
 {
     /// <summary>
     /// L1-L4: every InterfaceService call against the AGVS stand-in, and the reply branches they share
-    /// against a recording server (005's WebApiServer) that answers what the test sets.
+    /// against a recording server (ObriTra.BaseType's WebApiServer) that answers what the test sets.
     /// </summary>
     public class InterfaceServiceTests
     {

@@ -1,5 +1,5 @@
 // Stand-in for the AGV dispatch server (AGVS, a server that commands AGVs; not rebuilt). It answers
-// every call of 001's InterfaceService in ResultModel form ({"code":"20000","message","data"}) from
+// every call of PmsSecondaryPackaging.Interface's InterfaceService in ResultModel form ({"code":"20000","message","data"}) from
 // a JSON state: GETs answer from the state, every POST is printed and answered 20000; TaskAdd adds a
 // task, TaskEnd and TaskCancel move it to history, SetPmsBehaviorFinish removes that AGV's pending
 // behaviour. Run: Agvs <prefix, e.g. http://127.0.0.1:9900/> [seed.json]; the seed holds

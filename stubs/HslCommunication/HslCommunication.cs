@@ -1,5 +1,5 @@
 // Stand-in for the HslCommunication package (not served here) and the PLCs it talks to: the classes
-// and members that 006 calls. Every client speaks one plain text line protocol over TCP to the
+// and members that PmsSecondaryPackaging.Electronic calls. Every client speaks one plain text line protocol over TCP to the
 // stand-in PLC (stubs/PlcDevice): "READ <address>" answers "OK <value>", "WRITE <address> <value>"
 // answers "OK"; anything else answers "ERR <reason>". The licence call always refuses.
 using System;
