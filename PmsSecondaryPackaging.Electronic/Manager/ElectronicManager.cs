@@ -46,7 +46,7 @@ namespace PmsSecondaryPackaging.Electronic.Manager
             {
                 // The instance is not kept here. It is expected to register itself through the
                 // base constructor.
-                var StepTaskBookBehavior = new TaskBookBehavior.ElectronicTaskBookBehavior(item);
+                new TaskBookBehavior.ElectronicTaskBookBehavior(item);
             }
         }
         private void HslAuthorization()
